@@ -1,0 +1,4 @@
+/// <summary>
+/// Anti-aliasing methods offered as choices.
+/// </summary>
+public enum AAMode {FXAA2, FXAA3Console, FXAA1PresetA, FXAA1PresetB, NFAA, SSAA, DLAA};

@@ -1,0 +1,5 @@
+/// <summary>
+/// Blend mode for bloom; values are fixed explicitly.
+/// </summary>
+public enum BloomScreenBlendMode { Screen = 0, Add = 1 }
+public enum HDRBloomMode { Auto = 0, On = 1 , Off = 2 }

@@ -1,0 +1,84 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]public 
+partial class ChangeCameraPositions : MonoBehaviour
+{
+	
+	[HideInInspector]
+	public int Position = 0;
+	/// <summary>
+	/// Last valid index, so each of the three arrays needs at least three entries.
+	/// </summary>
+	private int TotalPositions = 2;
+	
+	public GameObject[] envoirnments;
+	public Vector3[] cameraPositions;
+	public Vector3[] cameraRotations;
+	public GameObject Controls;
+	public GameObject skipBtn;
+
+
+
+	public virtual void Start () {
+		GameObject.FindGameObjectWithTag("AddController").SendMessage("ShowAdmobeBanner");			
+	}
+	public virtual void Update () {
+		if(Input.GetKey(KeyCode.Escape)) {
+			Application.Quit();
+		}
+	}
+	
+	
+	/// <summary>
+	/// Position starts at 0, so calls one and two show scenes 1 and 2; every later call enables the
+	/// controls.
+	/// </summary>
+	public virtual void ChangePosition () {
+
+		
+		Position++;
+		
+		if(Position > TotalPositions)
+			EnableControls();
+		
+		if (Position <= TotalPositions) {
+			ActivateEnvoirnments(Position);
+			ChangeCameraPosition(Position);
+			ChangeCameraRotation(Position);
+		} 
+	}
+	
+	public virtual void ActivateEnvoirnments (int position) {
+		// Only the chosen scene stays active; all others are switched off.
+		for (int i = 0; i <= TotalPositions; i++) {
+			if (i == position)
+				envoirnments[i].SetActive(true);
+			else
+				envoirnments[i].SetActive(false);
+		}
+	}
+	
+	public virtual void ChangeCameraPosition (int position) {
+		gameObject.transform.position = cameraPositions[position];
+	}
+	public virtual void ChangeCameraRotation (int position) {
+		gameObject.transform.eulerAngles = cameraRotations[position];
+	}
+
+	public virtual void HideLastStory (){
+		Transform story = null;
+		// Turns off components rather than the scene object, so envoirnments[2] stays active.
+		story = envoirnments[2].transform.FindChild("story_3");
+		
+		((GUITexture)story.GetComponent(typeof(GUITexture))).enabled = false;
+		((Fader)story.GetComponent(typeof(Fader))).enabled = false;
+		
+		Transform storyTxt = null;
+		storyTxt = envoirnments[2].transform.FindChild ("Text_3");
+		
+		((GUIText)storyTxt.GetComponent(typeof(GUIText))).enabled = false;
+		((AudioSource)storyTxt.GetComponent(typeof(AudioSource))).enabled = false;
+	}
+
+}

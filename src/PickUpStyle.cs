@@ -1,0 +1,7 @@
+/// <summary>
+/// Pick up style.
+/// </summary>
+public enum PickUpStyle {
+	Replace, 
+	Add
+};
