@@ -22,6 +22,9 @@ partial class ChangeCameraPositions : MonoBehaviour
 
 	public virtual void Start () {
 		GameObject.FindGameObjectWithTag("AddController").SendMessage("ShowAdmobeBanner");			
+		// Back from level selection, the story is skipped and the menu shows at once.
+		if(!GameStarter.showStory)
+			EnableControls();
 	}
 	public virtual void Update () {
 		if(Input.GetKey(KeyCode.Escape)) {
@@ -79,6 +82,20 @@ partial class ChangeCameraPositions : MonoBehaviour
 		
 		((GUIText)storyTxt.GetComponent(typeof(GUIText))).enabled = false;
 		((AudioSource)storyTxt.GetComponent(typeof(AudioSource))).enabled = false;
+	}
+
+	/// <summary>
+	/// Shows the menu over the last story scene. Position goes past the last scene, so later fade
+	/// peaks only call this again.
+	/// </summary>
+	public virtual void EnableControls () {
+		Position = TotalPositions + 1;
+		ActivateEnvoirnments(TotalPositions);
+		ChangeCameraPosition(TotalPositions);
+		ChangeCameraRotation(TotalPositions);
+		HideLastStory();
+		Controls.SetActive(true);
+		skipBtn.SetActive(false);
 	}
 
 }

@@ -113,6 +113,11 @@ public partial class ChangePositionController : MonoBehaviour
 
         }
     }
+    public void BarrelStates(bool val) {
+        foreach (GameObject barrel in Barrels)
+            barrel.SetActive(val);
+    }
+
     public void ButtonStatus() {
         bool a = true;
 

@@ -290,6 +290,7 @@ public class Enemy : MonoBehaviour {
 	}
 
 	public void BloodSplash () {
+		Instantiate(bloodSplash, transform.position, transform.rotation);
 	}
 
 	public void ExplodeTank () {

@@ -51,7 +51,8 @@ public class GamePlayZoomController : MonoBehaviour{
 	
 	public virtual void InitializeZoomController (){
 		Debug.Log("initialized");
-		// Re-running Awake resets zoomFlag to 1 and the On image, but leaves aimPressed unchanged.
+		// Re-running Awake resets zoomFlag to 1 and the On image; the scope is put back to match.
 		Awake();
+		WeaponScript.aimPressed = false;
 	}
 }

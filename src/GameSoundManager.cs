@@ -14,7 +14,7 @@ public class GameSoundManager : MonoBehaviour{
 		{
 			foreach(GameObject gun in guns)
 			{
-				
+				((AudioSource)gun.gameObject.GetComponent(typeof(AudioSource))).enabled = false;
 			}
 		}
 	}
@@ -27,6 +27,7 @@ public class GameSoundManager : MonoBehaviour{
 			enemies = GameObject.FindGameObjectsWithTag("Enemy");
 			foreach(GameObject enemy in enemies)
 			{
+				((AudioSource)enemy.gameObject.GetComponent(typeof(AudioSource))).enabled = false;
 			}
 			
 			medicines = GameObject.FindGameObjectsWithTag("Medicine");

@@ -84,6 +84,7 @@ public class GameStarter : MonoBehaviour{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.CommandoTerroristShootout");
 		if(btn_type == "Skip")
 		{
+			((ChangeCameraPositions)FindObjectOfType(typeof(ChangeCameraPositions))).EnableControls();
 		}
 	}
 

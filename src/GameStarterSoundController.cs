@@ -22,9 +22,9 @@ public class GameStarterSoundController : MonoBehaviour{
 		// Writing each key back to itself creates it with 0, which means on, when it is missing.
 		PlayerPrefs.SetInt("Music",PlayerPrefs.GetInt("Music"));
 		PlayerPrefs.SetInt("Sound",PlayerPrefs.GetInt("Sound"));
-		musicFlag = PlayerPrefs.GetInt("Music");
+		musicFlag = PlayerPrefs.GetInt(btn_type);
 		
-		// 0 means on; the same flag and images are used for both the Music and the Sound button.
+		// 0 means on; each button reads its own pref, Music or Sound, with the same images.
 		if(musicFlag == 0)
 		{
 			if(btn_type == "Music")

@@ -51,8 +51,8 @@ public class GameUI : MonoBehaviour{
 			if(GUI.Button(new Rect(Screen.width/2-150,Screen.height / 2+50, 300, 40), "QUIT"))
 			{
 				AudioSource.PlayClipAtPoint(menuSound,Vector3.zero);
-				// QUIT only closes the menu, the same as RESUME.
 				showmainmenu = false;
+				Application.Quit();
 			}
 	
 		}

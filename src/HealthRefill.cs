@@ -14,7 +14,7 @@ public class HealthRefill : MonoBehaviour{
 		// waveNum indexes WavesToRefill directly, so the array needs an entry for every wave
 		// number passed in.
 		if(WavesToRefill[waveNum])
-			player.SendMessage("HealthRefill");
+			player.SendMessage("Medicine");
 	}
 
 	public virtual void Main (){

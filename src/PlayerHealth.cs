@@ -71,8 +71,8 @@ public class PlayerHealth : MonoBehaviour
 			HealthText.text = health.ToString();
 			StartCoroutine(BloodSplash());
 		}
-		// Death fires only once health is below zero, so exactly 0 leaves the player alive.
-		if (!(health >= 0))
+		// The player dies once health reaches 0.
+		if (health <= 0)
 		{
 			controls.SetActive(false);
 			HealthText.text = "0";

@@ -12,4 +12,13 @@ public class TankDestroyed : MonoBehaviour
 	public GameObject body_2;
 
 	public Material mat;
+
+	/// <summary>
+	/// The burnt look once the tank has exploded.
+	/// </summary>
+	public virtual void ChangeMaterial()
+	{
+		body_1.GetComponent<Renderer>().material = mat;
+		body_2.GetComponent<Renderer>().material = mat;
+	}
 }

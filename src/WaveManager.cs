@@ -71,6 +71,7 @@ public class WaveManager : MonoBehaviour
 				StartCoroutine(AllEnemiesDied());
 			
 			DisplayEnemiesCountAndTimeAndCash();
+			Timer();
 		}
 	}
 	
@@ -96,6 +97,8 @@ public class WaveManager : MonoBehaviour
 		if(TimeOfWave<=0){
 			
 			TimeOfWave=0;
+			// Cleared at once, as AllEnemiesDied does, so the wave ends only once.
+			spawnenable = false;
 			StartCoroutine(ActionToPerformAfterWaveOver(false));
 		}
 	}
@@ -112,7 +115,7 @@ public class WaveManager : MonoBehaviour
 		}
 		
 	}
-	IEnumerator ActionToPerformAfterWaveOver (bool waveStatus){
+	public IEnumerator ActionToPerformAfterWaveOver (bool waveStatus){
 		
 		Debug.Log("over");
 		// Called for both outcomes, a timeout (false) and all enemies dead (true).
@@ -191,8 +194,7 @@ public class WaveManager : MonoBehaviour
 	}
 	
 	void SetNextObjective(){
-		
-		
+		ObjectiveObj.texture = WaveObjectives[WaveNum-1];
 	}
 	
 	void UnlockNextMap(){
