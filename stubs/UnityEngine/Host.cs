@@ -28,6 +28,7 @@ namespace UnityEngine
 		internal static void Build (string scene)
 		{
 			Scene = scene;
+			GUI.calls.Clear();
 			wires.Clear();
 			builders[scene]();
 		}
