@@ -363,8 +363,8 @@ public static class Scenes
 		manager.TimeObj = time;
 		manager.CashObj = cash;
 		manager.ObjectiveObj = objective;
-		manager.PlayerPosition = new Vector3[3];
-		manager.PlayerRotation = new Vector3[3];
+		manager.PlayerPosition = new[] { Vector3.zero, Vector3.zero, new Vector3(0, 0, -2) };
+		manager.PlayerRotation = new[] { Vector3.zero, Vector3.zero, new Vector3(0, 5, 0) };
 		waveEnd.WaveManagerObj = manager.gameObject;
 
 		for (int i = 6; i < 8; i++) {
