@@ -323,16 +323,16 @@ public static class Scenes
 		var explode = Add<ExplodeBarrel>(barrel);
 		explode.explosion = Effect("Explosion");
 		explode.enemies = new[] { enemy1 };
-
-		Enemy("Enemy_1", waves[1], new Vector3(-10, 0, 30), level);
-		Enemy("Enemy_2", waves[1], new Vector3(10, 0, 30), level);
-		Tank(waves[1], level);
-		var medicine = Obj("Medicine", waves[1], "Medicine");
+		var medicine = Obj("Medicine", waves[0], "Medicine");
 		medicine.layer = 2;
 		medicine.transform.position = new Vector3(3.5f, 0, 3.5f);
 		Sphere(medicine, 1, true);
 		Sound(medicine, "medicine");
 		Add<Medicine>(medicine);
+
+		Enemy("Enemy_1", waves[1], new Vector3(-10, 0, 30), level);
+		Enemy("Enemy_2", waves[1], new Vector3(10, 0, 30), level);
+		Tank(waves[1], level);
 
 		Enemy("Enemy_1", waves[2], new Vector3(-12, 0, 35), level);
 		var mover = Enemy("Enemy_2", waves[2], new Vector3(0, 0, 40), level).GetComponent<EnemyAnimationController>();

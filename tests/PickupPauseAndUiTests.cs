@@ -8,7 +8,7 @@ public class PickupPauseAndUiTests
 	[Fact]
 	public void MedicinePickupRestoresFullHealth ()
 	{
-		Play.Level(2);
+		Play.Level(1);
 		Play.Get<PlayerHealth>("Player").Damage(30);
 		Host.Click("Right");
 		Host.Run(1);
@@ -107,7 +107,7 @@ public class PickupPauseAndUiTests
 	}
 
 	[Fact]
-	public void SoundOffSilencesGunsEnemiesAndMetal ()
+	public void SoundOffSilencesGunsEnemiesMetalAndMedicine ()
 	{
 		Play.Level(1, ("Sound", 1));
 		Host.Frame();
@@ -115,6 +115,7 @@ public class PickupPauseAndUiTests
 		Assert.False(Play.Get<AudioSource>("Enemy_2").enabled);
 		Assert.Equal(0, Play.Get<AudioSource>("Enemy_2").volume);
 		Assert.False(Play.Get<AudioSource>("Barrel").enabled);
+		Assert.False(Play.Get<AudioSource>("Medicine").enabled);
 	}
 
 	[Fact]
