@@ -10,6 +10,7 @@ public class StoryAndMenuTests
 		Play.Fresh("Story");
 		Host.Run(8);
 		Assert.True(Play.Logged("Ads: ShowAdmobeBanner"));
+		Assert.Contains(Host.Gui, call => call.kind == "DrawTexture" && call.text == "fade" && call.color.a < 0.7f);
 		Assert.Null(Play.Find("Scene_1"));
 		Assert.NotNull(Play.Find("Scene_2"));
 		Assert.Equal(new Vector3(100, 2, -10), Camera.main.transform.position);

@@ -164,8 +164,7 @@ namespace UnityEngine
 		internal int steppedIn;
 	}
 
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
@@ -354,6 +353,10 @@ namespace UnityEngine
 				if (g.Live) foreach (Component c in g.components.ToArray()) Wake(c);
 		}
 
+		/// <summary>
+		/// Copies the object with its children and their components' public fields, as Unity copies
+		/// what it saves; references into the copied tree point at the copies.
+		/// </summary>
 		internal static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
