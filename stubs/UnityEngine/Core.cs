@@ -27,9 +27,7 @@ namespace UnityEngine
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Engine.Instantiate(original, position, rotation); }
 		public static Object FindObjectOfType (Type type)
 		{
-			foreach (GameObject g in Engine.Live())
-				if (g.GetComponent(type)) return g.GetComponent(type);
-			return null;
+			return Engine.Live().Select(g => g.GetComponent(type)).FirstOrDefault(c => c);
 		}
 	}
 
@@ -80,9 +78,7 @@ namespace UnityEngine
 		public T GetComponent<T> () { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponentInChildren (Type type)
 		{
-			foreach (GameObject g in Tree())
-				if ((g == this || g.activeInHierarchy) && g.GetComponent(type)) return g.GetComponent(type);
-			return null;
+			return Tree().Where(g => g == this || g.activeInHierarchy).Select(g => g.GetComponent(type)).FirstOrDefault(c => c);
 		}
 		public T GetComponentInChildren<T> () { return (T)(object)GetComponentInChildren(typeof(T)); }
 
