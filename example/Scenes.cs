@@ -27,17 +27,16 @@ public static class Scenes
 	static Texture2D Tex (string name) { return new Texture2D { name = name }; }
 	static AudioClip Clip (string name, float length = 1) { return new AudioClip { name = name, length = length }; }
 	static Texture[] Textures (string name, int count) { return Enumerable.Range(0, count).Select(i => Tex(name + "_" + i)).ToArray(); }
-	static T Add<T> (GameObject g) where T : Component { return g.AddComponent<T>(); }
-	static AudioSource Sound (GameObject g, string clip) { var s = Add<AudioSource>(g); s.clip = Clip(clip); return s; }
-	static T Ui<T> (string name, GameObject parent) where T : Component { return Add<T>(Obj(name, parent)); }
-	static Collider Sphere (GameObject g, float radius, bool trigger = false) { var c = Add<Collider>(g); c.radius = radius; c.isTrigger = trigger; return c; }
+	static AudioSource Sound (GameObject g, string clip) { var s = g.AddComponent<AudioSource>(); s.clip = Clip(clip); return s; }
+	static T Ui<T> (string name, GameObject parent) where T : Component { return Obj(name, parent).AddComponent<T>(); }
+	static Collider Sphere (GameObject g, float radius, bool trigger = false) { var c = g.AddComponent<Collider>(); c.radius = radius; c.isTrigger = trigger; return c; }
 
 	/// <summary>A GUITexture button at x, y (fractions of the screen), 80 by 60 pixels.</summary>
 	static GUITexture Button (string name, GameObject parent, float x, float y)
 	{
 		var g = Obj(name, parent);
 		g.transform.position = new Vector3(x, y, 0);
-		var texture = Add<GUITexture>(g);
+		var texture = g.AddComponent<GUITexture>();
 		texture.texture = Tex(name);
 		texture.pixelInset = new Rect(-40, -30, 80, 60);
 		return texture;
@@ -47,7 +46,7 @@ public static class Scenes
 	static GameObject UiButton (string name, GameObject parent, params System.Action[] handlers)
 	{
 		var g = Obj(name, parent);
-		Add<Text>(g).text = name;
+		g.AddComponent<Text>().text = name;
 		foreach (System.Action handler in handlers) Host.Wire(g, handler);
 		return g;
 	}
@@ -55,7 +54,7 @@ public static class Scenes
 	static GameObject Ads ()
 	{
 		var ads = Obj("AdsController", null, "AddController");
-		Add<AdsController>(ads);
+		ads.AddComponent<AdsController>();
 		return ads;
 	}
 
@@ -65,9 +64,9 @@ public static class Scenes
 		var music = Obj("Music_Player");
 		Sound(music, "menu_music");
 		var camera = Obj("Main Camera", null, "MainCamera");
-		Add<Camera>(camera);
-		Add<FaderCamera>(camera).fadeTexture = Tex("fade");
-		var positions = Add<ChangeCameraPositions>(camera);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<FaderCamera>().fadeTexture = Tex("fade");
+		var positions = camera.AddComponent<ChangeCameraPositions>();
 		positions.envoirnments = new GameObject[3];
 		positions.cameraPositions = new Vector3[3];
 		positions.cameraRotations = new Vector3[3];
@@ -75,12 +74,12 @@ public static class Scenes
 		for (int i = 0; i < 3; i++) {
 			var scene = Obj("Scene_" + (i + 1), null, "Untagged", i == 0);
 			var story = Obj("story_" + (i + 1), scene);
-			Add<GUITexture>(story).texture = Tex("story_" + (i + 1));
-			Add<Fader>(story);
+			story.AddComponent<GUITexture>().texture = Tex("story_" + (i + 1));
+			story.AddComponent<Fader>();
 			var caption = Obj("Text_" + (i + 1), scene);
-			Add<GUIText>(caption).text = captions[i];
-			Add<AudioSource>(caption);
-			Add<AutoTypeText>(caption).sound = Clip("typing", 0.1f);
+			caption.AddComponent<GUIText>().text = captions[i];
+			caption.AddComponent<AudioSource>();
+			caption.AddComponent<AutoTypeText>().sound = Clip("typing", 0.1f);
 			positions.envoirnments[i] = scene;
 			positions.cameraPositions[i] = new Vector3(i * 100, 2, -10);
 			positions.cameraRotations[i] = new Vector3(0, i * 20, 0);
@@ -91,7 +90,7 @@ public static class Scenes
 		string[] menu = { "Play", "More", "Rate", "Skip" };
 		for (int i = 0; i < menu.Length; i++) {
 			GUITexture button = Button(menu[i], menu[i] == "Skip" ? null : controls, 0.2f + i * 0.2f, 0.2f);
-			var starter = Add<GameStarter>(button.gameObject);
+			var starter = button.gameObject.AddComponent<GameStarter>();
 			starter.btn_type = menu[i];
 			starter.BtnGuiTexture = button;
 			starter.normalBtnImage = Tex(menu[i]);
@@ -100,7 +99,7 @@ public static class Scenes
 			if (menu[i] == "Skip") positions.skipBtn = button.gameObject;
 		}
 		foreach (string type in new[] { "Music", "Sound" }) {
-			var toggle = Add<GameStarterSoundController>(Button(type, controls, type == "Music" ? 0.8f : 0.9f, 0.9f).gameObject);
+			var toggle = Button(type, controls, type == "Music" ? 0.8f : 0.9f, 0.9f).gameObject.AddComponent<GameStarterSoundController>();
 			toggle.btn_type = type;
 			toggle.sound = music;
 			toggle.onNorml = Tex(type + "_on");
@@ -119,11 +118,11 @@ public static class Scenes
 		var loadingObject = Obj("LoadingObject");
 		var loadingScreen = Button("LoadingScreen", loadingObject, 0.5f, 0.5f).gameObject;
 		loadingScreen.SetActive(false);
-		Add<LoadingController>(loadingObject).loadingScreen = loadingScreen;
+		loadingObject.AddComponent<LoadingController>().loadingScreen = loadingScreen;
 		GameObject play = null;
 		foreach (string type in new[] { "play", "back" }) {
 			GUITexture button = Button(type == "play" ? "Play" : "Back", null, type == "play" ? 0.8f : 0.1f, 0.1f);
-			var controller = Add<LevelSelectionController>(button.gameObject);
+			var controller = button.gameObject.AddComponent<LevelSelectionController>();
 			controller.btn_type = type;
 			controller.BtnGuiTexture = button;
 			controller.normalBtnImage = Tex(button.name);
@@ -139,7 +138,7 @@ public static class Scenes
 			if (i > 1) locks[i] = Button("Map_" + i + "_Lock", null, i * 0.25f, 0.3f).gameObject;
 		}
 		for (int i = 1; i <= 3; i++) {
-			var selection = Add<MapSelection>(maps[i]);
+			var selection = maps[i].AddComponent<MapSelection>();
 			selection.btn_type = "Map_" + i;
 			selection.Map_1 = maps[1];
 			selection.Map_2 = maps[2];
@@ -178,19 +177,19 @@ public static class Scenes
 
 		var player = level.player = Obj("Player", null, "Player");
 		player.layer = 8;
-		var health = Add<PlayerHealth>(player);
-		Add<FPScontroller>(player);
-		Add<FPSinput>(player);
+		var health = player.AddComponent<PlayerHealth>();
+		player.AddComponent<FPScontroller>();
+		player.AddComponent<FPSinput>();
 		Sphere(player, 1);
 		var camera = Obj("PlayerCamera", player, "MainCamera");
 		camera.transform.localPosition = new Vector3(0, 0.5f, 0);
-		Add<Camera>(camera);
-		var weapons = Add<WeaponManager>(Obj("WeaponManager", camera, "WeaponManager"));
+		camera.AddComponent<Camera>();
+		var weapons = Obj("WeaponManager", camera, "WeaponManager").AddComponent<WeaponManager>();
 		weapons.weapons = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
 			var weapon = Obj("Weapon_" + i, weapons.gameObject, "Untagged", i == 0);
-			Add<AudioSource>(weapon);
-			var script = Add<WeaponScript>(weapon);
+			weapon.AddComponent<AudioSource>();
+			var script = weapon.AddComponent<WeaponScript>();
 			script.fireSound = Clip("gun_" + i, 0.3f);
 			script.zoomView = 30 - i * 10;
 			weapons.weapons[i] = weapon;
@@ -209,7 +208,7 @@ public static class Scenes
 		health.bloodSplash = Obj("BloodSplash", hud, "Untagged", false);
 		health.bloodScreen = Obj("BloodScreen", hud, "Untagged", false);
 		health.showBloodSplash = health.showBloodScreen = true;
-		var gun = Add<ShowSelectedGun>(Button("GunDisplay", hud, 0.9f, 0.95f).gameObject);
+		var gun = Button("GunDisplay", hud, 0.9f, 0.95f).gameObject.AddComponent<ShowSelectedGun>();
 		gun.GunDisplay = gun.gameObject;
 		gun.Weapon0 = Tex("sniper");
 		gun.Weapon1 = Tex("rifle");
@@ -218,15 +217,15 @@ public static class Scenes
 			GUITexture text = Button(name, hud, 0.5f, 0.7f);
 			text.enabled = false;
 			Sound(text.gameObject, "score");
-			Add<HeadshotText>(text.gameObject);
+			text.gameObject.AddComponent<HeadshotText>();
 		}
-		Add<GameSoundManager>(Obj("SoundManager")).guns = weapons.weapons;
+		Obj("SoundManager").AddComponent<GameSoundManager>().guns = weapons.weapons;
 
 		var ui = Obj("UI");
-		var waveEnd = Add<WaveEndController>(ui);
+		var waveEnd = ui.AddComponent<WaveEndController>();
 		waveEnd.enabled = false;
-		var buttons = Add<ButtonController>(ui);
-		var pause = Add<PauseMenuController>(ui);
+		var buttons = ui.AddComponent<ButtonController>();
+		var pause = ui.AddComponent<PauseMenuController>();
 		pause.enabled = false;
 		var pauseBtn = UiButton("PauseBtn", ui, () => buttons.PauseBtnPressed());
 		var pauseMenu = Obj("PauseMenu", ui, "Untagged", false);
@@ -241,7 +240,7 @@ public static class Scenes
 		var loading = Button("Loading", ui, 0.5f, 0.5f).gameObject;
 		loading.SetActive(false);
 		var waveEndCamera = Obj("WaveEndCamera", null, "Untagged", false);
-		Add<Camera>(waveEndCamera);
+		waveEndCamera.AddComponent<Camera>();
 		var controls = Obj("Controls");
 
 		buttons.pauseMenu = pause.pauseMenu = pauseMenu;
@@ -271,14 +270,14 @@ public static class Scenes
 		var control = new GUITexture[names.Length];
 		for (int i = 0; i < names.Length; i++) control[i] = Button(names[i], controls, 0.1f + i * 0.11f, 0.1f);
 		for (int i = 0; i < 4; i++) {
-			var press = Add<Controller>(control[i].gameObject);
+			var press = control[i].gameObject.AddComponent<Controller>();
 			press.btn_type = names[i];
 			press.BtnGuiTexture = control[i];
 			press.normalBtnImage = Tex(names[i]);
 			press.SelecterBtnImage = Tex(names[i] + "_pressed");
 			press.pauseMenu = pauseMenu;
 			if (i == 3) break;
-			var touch = Add<TouchButtons>(control[i].gameObject);
+			var touch = control[i].gameObject.AddComponent<TouchButtons>();
 			touch.btn_type = names[i];
 			touch.OnNorml = Tex(names[i]);
 			touch.OnClick = Tex(names[i] + "_pressed");
@@ -286,9 +285,9 @@ public static class Scenes
 			touch.sound = music;
 		}
 		control[4].tag = "ZoomBtn";
-		var zoom = Add<GamePlayZoomController>(control[4].gameObject);
-		var zoomTouch = Add<GamePlayZoom>(control[4].gameObject);
-		var prone = Add<ProneController>(control[5].gameObject);
+		var zoom = control[4].gameObject.AddComponent<GamePlayZoomController>();
+		var zoomTouch = control[4].gameObject.AddComponent<GamePlayZoom>();
+		var prone = control[5].gameObject.AddComponent<ProneController>();
 		zoom.btn_type = zoomTouch.btn_type = "Zoom";
 		prone.btn_type = "Prone";
 		zoom.BtnGuiTexture = control[4];
@@ -304,11 +303,11 @@ public static class Scenes
 
 		level.bullet = Host.Prefab(Obj("Bullet"));
 		level.bullet.layer = 2;
-		Add<EnemyBullet>(level.bullet).Damage = 10;
+		level.bullet.AddComponent<EnemyBullet>().Damage = 10;
 		Sphere(level.bullet, 0.1f, true);
-		Add<SM_destroyThisTimed>(level.bullet).destroyTime = 3;
+		level.bullet.AddComponent<SM_destroyThisTimed>().destroyTime = 3;
 		level.blood = Host.Prefab(Obj("Blood"));
-		Add<SM_destroyThisTimed>(level.blood).destroyTime = 1;
+		level.blood.AddComponent<SM_destroyThisTimed>().destroyTime = 1;
 
 		var waves = new GameObject[3];
 		for (int i = 0; i < 3; i++) waves[i] = Obj("Wave_" + (i + 1), null, "Untagged", false);
@@ -320,7 +319,7 @@ public static class Scenes
 		barrel.transform.position = new Vector3(-4, 0, 8);
 		Sphere(barrel, 0.6f);
 		Sound(barrel, "explosion");
-		var explode = Add<ExplodeBarrel>(barrel);
+		var explode = barrel.AddComponent<ExplodeBarrel>();
 		explode.explosion = Effect("Explosion");
 		explode.enemies = new[] { enemy1 };
 		var medicine = Obj("Medicine", waves[0], "Medicine");
@@ -328,7 +327,7 @@ public static class Scenes
 		medicine.transform.position = new Vector3(3.5f, 0, 3.5f);
 		Sphere(medicine, 1, true);
 		Sound(medicine, "medicine");
-		Add<Medicine>(medicine);
+		medicine.AddComponent<Medicine>();
 
 		Enemy("Enemy_1", waves[1], new Vector3(-10, 0, 30), level);
 		Enemy("Enemy_2", waves[1], new Vector3(10, 0, 30), level);
@@ -344,8 +343,8 @@ public static class Scenes
 		civilian.tag = "Civilian";
 		civilian.GetComponent<Enemy>().doNothing = true;
 
-		var manager = Add<WaveManager>(Obj("WaveManager"));
-		var refill = Add<HealthRefill>(manager.gameObject);
+		var manager = Obj("WaveManager").AddComponent<WaveManager>();
+		var refill = manager.gameObject.AddComponent<HealthRefill>();
 		refill.player = player;
 		refill.WavesToRefill = new[] { false, true, true };
 		manager.Waves = waves;
@@ -368,7 +367,7 @@ public static class Scenes
 		waveEnd.WaveManagerObj = manager.gameObject;
 
 		for (int i = 6; i < 8; i++) {
-			var move = Add<ChangePositionController>(control[i].gameObject);
+			var move = control[i].gameObject.AddComponent<ChangePositionController>();
 			move.player = player;
 			move.btn_type = names[i];
 			move.BtnGuiTexture = control[i];
@@ -387,7 +386,7 @@ public static class Scenes
 	static GameObject Effect (string name)
 	{
 		var effect = Host.Prefab(Obj(name));
-		Add<SM_destroyThisTimed>(effect).destroyTime = 2;
+		effect.AddComponent<SM_destroyThisTimed>().destroyTime = 2;
 		Sound(effect, name.ToLower());
 		return effect;
 	}
@@ -397,12 +396,12 @@ public static class Scenes
 	{
 		var g = Obj(name, wave, "Enemy");
 		g.transform.position = position;
-		var enemy = Add<Enemy>(g);
-		var anim = Add<EnemyAnimationController>(g);
-		Add<Animation>(g);
-		Add<AudioSource>(g);
+		var enemy = g.AddComponent<Enemy>();
+		var anim = g.AddComponent<EnemyAnimationController>();
+		g.AddComponent<Animation>();
+		g.AddComponent<AudioSource>();
 		Sphere(g, 0.8f);
-		var look = Add<LookTowards>(g);
+		var look = g.AddComponent<LookTowards>();
 		look.Target = level.player;
 		look.RotationSpeed = 2;
 		anim.before = "Intro";
@@ -416,7 +415,7 @@ public static class Scenes
 		Sphere(head, 0.4f);
 		RayPoint(g, new Vector3(0, 0.5f, 0), level);
 		enemy.healthBarObj = Obj("HealthBar", g);
-		Add<SpriteRenderer>(enemy.healthBarObj).sprite = level.healthBars[10];
+		enemy.healthBarObj.AddComponent<SpriteRenderer>().sprite = level.healthBars[10];
 		enemy.healthBarTex = level.healthBars;
 		enemy.damage = 50;
 		enemy.bulletDamage = 10;
@@ -434,7 +433,7 @@ public static class Scenes
 
 	static EnemyRaycaster RayPoint (GameObject owner, Vector3 at, Level level)
 	{
-		var ray = Add<EnemyRaycaster>(Obj("RayPoint", owner));
+		var ray = Obj("RayPoint", owner).AddComponent<EnemyRaycaster>();
 		ray.transform.localPosition = at;
 		ray.target = level.player;
 		ray.Range = 60;
@@ -448,13 +447,13 @@ public static class Scenes
 		g.transform.position = new Vector3(0, 0, 45);
 		Sphere(g, 2);
 		Sound(g, "tank_fire");
-		var enemy = Add<Enemy>(g);
-		var tank = Add<TankDestroyed>(g);
+		var enemy = g.AddComponent<Enemy>();
+		var tank = g.AddComponent<TankDestroyed>();
 		tank.body_1 = Obj("body_1", g);
 		tank.body_2 = Obj("body_2", g);
-		Add<Renderer>(tank.body_1).material = Add<Renderer>(tank.body_2).material = new Material { name = "tank" };
+		tank.body_1.AddComponent<Renderer>().material = tank.body_2.AddComponent<Renderer>().material = new Material { name = "tank" };
 		tank.mat = new Material { name = "burnt" };
-		Add<LookTowards>(Obj("Turret", g)).Target = level.player;
+		Obj("Turret", g).AddComponent<LookTowards>().Target = level.player;
 		RayPoint(g, new Vector3(0, 1, 0), level).alwaysLookTowards = true;
 		enemy.damage = 25;
 		enemy.bulletDamage = 20;
