@@ -283,20 +283,25 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours())
 				if (b.isEnabled && !b.started && b.go.Live) { b.started = true; Call(b, "Start"); }
 			Host.MouseEvents();
-			foreach (MonoBehaviour b in Behaviours())
-				if (b.isEnabled && b.started && b.go.Live) Call(b, "Update");
+			CallStarted("Update");
 			foreach (Coroutine co in coroutines.ToArray())
 				if (!co.owner || !co.owner.go.Live || (co.steppedIn < frame && Time.now >= co.wakeAt && !Step(co)))
 					coroutines.Remove(co);
 			Triggers();
 			GUI.calls.Clear();
-			foreach (MonoBehaviour b in Behaviours())
-				if (b.isEnabled && b.started && b.go.Live) Call(b, "OnGUI");
+			CallStarted("OnGUI");
 			foreach (var pair in destroys.ToArray())
 				if (Time.now >= pair.Value - 1e-6) { destroys.Remove(pair); DestroyNow(pair.Key); }
 			Input.touches = new Touch[0];
 			Input.keys.Clear();
 			if (pendingScene != null) Load(pendingScene);
+		}
+
+		/// <summary>Calls the method on each enabled behaviour of the scene whose Start has run.</summary>
+		static void CallStarted (string method)
+		{
+			foreach (MonoBehaviour b in Behaviours())
+				if (b.isEnabled && b.started && b.go.Live) Call(b, method);
 		}
 
 		static void Triggers ()
