@@ -193,8 +193,8 @@ public class Enemy : MonoBehaviour {
 		RayPoint = gameObject.transform.FindChild("RayPoint");
 
 		// The bullet spawns one unit from RayPoint toward the player.
-		Instantiate(bullet, RayPoint.position + (playerPosition.position - RayPoint.position).normalized, RayPoint.rotation);
-		EnemyBullet enemyBulletScript = bullet.GetComponent(typeof(EnemyBullet)) as EnemyBullet;
+		GameObject firedBullet = Instantiate(bullet, RayPoint.position + (playerPosition.position - RayPoint.position).normalized, RayPoint.rotation) as GameObject;
+		EnemyBullet enemyBulletScript = firedBullet.GetComponent(typeof(EnemyBullet)) as EnemyBullet;
 		enemyBulletScript.Damage = bulletDamage;
 		
 		GetComponent<AudioSource>().clip = fireSound;

@@ -56,6 +56,11 @@ public class EnemyTests
 		Host.Run(13);
 		Assert.Null(Play.Find("Controls"));
 		Assert.Equal("Failed", Play.Text("Status"));
+		// Each bullet carries its own shooter's damage: the Tank's first shot costs 20.
+		Play.Level(2);
+		foreach (string soldier in new[] { "Enemy_1", "Enemy_2" }) Play.Get<EnemyRaycaster>(soldier + "/RayPoint").Range = 0;
+		Host.Run(8);
+		Assert.Equal("80", Play.Text("HealthText"));
 	}
 
 	[Fact]
