@@ -29,6 +29,7 @@ public class Enemy : MonoBehaviour {
 	public float PauseTime  ;
 	public int shootingRate = 4  ;
 	private float time  ;
+	private float nextPauseRoll  ;
 	public float dieInTime  ;
 	[HideInInspector]
 	public Transform playerPosition  ;
@@ -77,11 +78,14 @@ public class Enemy : MonoBehaviour {
 	/// Update is called once per frame
 	/// </summary>
 	public void Update () {
-		// This starts a new coroutine on every frame while pauseShooting is set.
-		if(pauseShooting)
+		// While pauseShooting is set, each roll holds for PauseTime before the next one.
+		if(pauseShooting && Time.time >= nextPauseRoll){
+			nextPauseRoll = Time.time + PauseTime;
 			StartCoroutine(PausedShooting());
+		}
 		
-		if(!doNothing && isShootingAvailable)
+		// A dead enemy fires no more.
+		if(!doNothing && isShootingAvailable && isEnemyAlive)
 			Shooting();
 
 		if(!isEnemyAlive)
@@ -296,9 +300,9 @@ public class Enemy : MonoBehaviour {
 	public void ExplodeTank () {
 		Instantiate(tankExplsoion, transform.position, transform.rotation);
 		
-		// Clearing the tag stops the "Enemy"-tag checks from matching. Disabling this component
-		// stops Update, so Die no longer repeats.
-		gameObject.tag = "";
+		// Untagged stops the "Enemy"-tag checks from matching. Disabling this component stops
+		// Update, so Die no longer repeats.
+		gameObject.tag = "Untagged";
 		(gameObject.GetComponent(typeof(Enemy)) as Enemy).enabled = false;
 		(gameObject.GetComponent(typeof(TankDestroyed)) as TankDestroyed).ChangeMaterial();
 		

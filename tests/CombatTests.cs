@@ -77,7 +77,9 @@ public class CombatTests
 		Assert.Equal("burnt", Play.Get<Renderer>("Tank/body_1").material.name);
 		Assert.Equal("burnt", Play.Get<Renderer>("Tank/body_2").material.name);
 		Assert.False(Play.Get<LookTowards>("Tank/Turret").enabled);
-		Assert.Equal("", Play.Find("Tank").tag);
+		Assert.Equal("Untagged", Play.Find("Tank").tag);
+		Host.Run(0.5f);
+		Assert.Single(Host.Objects, g => g.name == "TankExplosion");
 	}
 
 	[Fact]

@@ -15,6 +15,11 @@ public class EnemyTests
 		Assert.Equal("enemy_fire", Play.Get<AudioSource>("Enemy_2").clip.name);
 		Assert.NotNull(Play.Find("Enemy_2/Muzzle"));
 		Assert.NotNull(Play.Find("Bullet"));
+		// Killed and left standing without a blood splash, it fires no more.
+		Play.Get<Enemy>("Enemy_2").bloodSplash = null;
+		Play.Shoot("Enemy_2", 2);
+		Host.Run(5);
+		Assert.Equal("bullet_hit", Play.Get<AudioSource>("Enemy_2").clip.name);
 	}
 
 	[Fact]
@@ -38,10 +43,13 @@ public class EnemyTests
 		new GameObject("RayPoint").transform.parent = target.transform;
 		enemy.pauseShooting = true;
 		enemy.InitialRange = 100;
+		enemy.PauseTime = 1;
 		Host.Frame();
 		Assert.Null(Play.Find("Enemy_2/Target"));
 		enemy.InitialRange = -1;
 		Host.Frame();
+		Assert.Null(Play.Find("Enemy_2/Target"));
+		Host.Run(1);
 		Assert.NotNull(Play.Find("Enemy_2/Target"));
 	}
 

@@ -37,7 +37,9 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true, asset;
-		public string tag = "Untagged";
+		string tagName = "Untagged";
+		/// <summary>Unity throws for a tag that is not defined, and an empty tag never is.</summary>
+		public string tag { get { return tagName; } set { if (string.IsNullOrEmpty(value)) throw new ArgumentException("Tag: " + value + " is not defined."); tagName = value; } }
 		public int layer;
 
 		public GameObject (string name) { this.name = name; AddComponent<Transform>(); Engine.objects.Add(this); }
