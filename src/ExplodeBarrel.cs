@@ -25,6 +25,7 @@ public class ExplodeBarrel : MonoBehaviour {
 
 	public void ExplodeSound () {
 		if(PlayerPrefs.GetInt("Sound") == 0)
-			audio.Play();
+			// Played from its own object, so the sound outlives the barrel destroyed this frame.
+			AudioSource.PlayClipAtPoint(audio.clip, transform.position);
 	}
 }

@@ -41,6 +41,7 @@ public class PickupPauseAndUiTests
 		Play.Shoot("Barrel");
 		Assert.NotNull(Play.Find("Explosion"));
 		Assert.Null(Play.Find("Barrel"));
+		Assert.Contains(Host.Objects, g => g.GetComponent<AudioSource>() is AudioSource s && s.isPlaying && s.clip.name == "explosion");
 		Assert.True(Play.Get<Animation>("Enemy_1").IsPlaying("Dying"));
 		Host.Run(1.2f);
 		Assert.Null(Play.Find("Enemy_1"));

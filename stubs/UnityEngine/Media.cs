@@ -42,7 +42,17 @@ namespace UnityEngine
 		public void Play () { if (enabled && gameObject.activeInHierarchy && clip) playedAt = Time.now; }
 		public void PlayOneShot (AudioClip clip) { }
 		public bool isPlaying { get { return clip && Time.now < playedAt + clip.length; } }
-		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { }
+		/// <summary>Plays the clip from a new object at that point, which is removed when the clip ends.</summary>
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position)
+		{
+			if (!clip) return;
+			var g = new GameObject("One shot audio");
+			g.transform.position = position;
+			var source = g.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
+			Destroy(g, clip.length);
+		}
 	}
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
