@@ -46,7 +46,7 @@ public class PauseMenuController : MonoBehaviour {
 		Debug.Log("Restart");
 		Time.timeScale=1;
 		loading.SetActive(true);
-		Application.LoadLevelAsync("Map_1");
+		Application.LoadLevelAsync(Application.loadedLevelName);
 	}
 	
 	public void Resume() { 

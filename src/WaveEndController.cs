@@ -155,7 +155,7 @@ public class WaveEndController : MonoBehaviour
 	{
 		Debug.Log("Restart");
 		loading.SetActive(true);
-		Application.LoadLevelAsync("Map_1");
+		Application.LoadLevelAsync(Application.loadedLevelName);
 	}
 
 	public virtual void Quit()

@@ -39,7 +39,7 @@ public class MissionTests
 	/// <summary>Runs the level with a one-second countdown until the wave-end screen.</summary>
 	static void TimeOut (int level, params (string, int)[] prefs)
 	{
-		Play.Fresh("Map_1", prefs);
+		Play.Fresh("Map_" + level, prefs);
 		PlayerPrefs.SetInt("CurrentLevel", level);
 		Play.Get<WaveManager>("WaveManager").WaveTimes = new[] { 1, 1, 1 };
 		Host.Run(3);
@@ -48,15 +48,16 @@ public class MissionTests
 	[Fact]
 	public void CountdownAtZeroFailsTheWave ()
 	{
-		TimeOut(1, ("Cash", 5));
+		TimeOut(2, ("Cash", 5));
 		Assert.False(WaveManager.isWaveComplete);
 		Assert.Equal("Failed", Play.Text("Status"));
 		Assert.Equal("Bounty Earned: 0", Play.Text("Bounty"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Cash"));
 		Assert.Null(Play.Find("Next"));
 		Host.Click("Restart");
+		Assert.Equal("Map_2", Host.Scene);
 		Host.Frame();
-		Assert.NotNull(Play.Find("Wave_1"));
+		Assert.NotNull(Play.Find("Wave_2"));
 		Assert.Null(Play.Find("WaveEnd"));
 	}
 

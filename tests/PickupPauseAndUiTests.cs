@@ -92,9 +92,11 @@ public class PickupPauseAndUiTests
 	[Fact]
 	public void PauseMenuRestartsAndGoesToTheMenu ()
 	{
-		Play.Level(1);
+		Play.Fresh("Map_2", ("CurrentLevel", 2));
+		Host.Frame();
 		Host.Click("PauseBtn");
 		Host.Click("Restart");
+		Assert.Equal("Map_2", Host.Scene);
 		Assert.Equal(1, Time.timeScale);
 		Host.Frame();
 		Assert.NotNull(Play.Find("Player"));

@@ -50,6 +50,7 @@ namespace UnityEngine
 			else Debug.LogError("Scene '" + name + "' couldn't be loaded: it is not in the build");
 		}
 		public static void LoadLevelAsync (string name) { LoadLevel(name); }
+		public static string loadedLevelName { get { return Host.Scene; } }
 		public static void OpenURL (string url) { Debug.Log("OpenURL " + url); }
 		public static void Quit () { Debug.Log("Application.Quit"); Host.Quit = true; }
 	}
