@@ -63,6 +63,9 @@ public class PlayerHealth : MonoBehaviour
 
 	public virtual void Damage(int damageAmount)
 	{
+		// Once dead, further hits change nothing, so the death is handled only once.
+		if (health <= 0)
+			return;
 		// While prone, hits cost no health and show no blood, but the death check below still
 		// runs.
 		if (!NotHitWhenProne)
@@ -86,6 +89,7 @@ public class PlayerHealth : MonoBehaviour
 		Debug.Log("b: " + health);
 		// Medicine always restores health to full, whatever it was.
 		health = 100;
+		HealthText.text = health.ToString();
 		Debug.Log("a: " + health);
 	}
 
