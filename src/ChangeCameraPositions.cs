@@ -70,15 +70,13 @@ partial class ChangeCameraPositions : MonoBehaviour
 	}
 
 	public virtual void HideLastStory (){
-		Transform story = null;
-		// Turns off components rather than the scene object, so envoirnments[2] stays active.
-		story = envoirnments[2].transform.FindChild("story_3");
+		// Turns off components rather than the scene object, so the last scene stays active.
+		Transform story = envoirnments[TotalPositions].transform.FindChild("story_3");
 		
 		((GUITexture)story.GetComponent(typeof(GUITexture))).enabled = false;
 		((Fader)story.GetComponent(typeof(Fader))).enabled = false;
 		
-		Transform storyTxt = null;
-		storyTxt = envoirnments[2].transform.FindChild ("Text_3");
+		Transform storyTxt = envoirnments[TotalPositions].transform.FindChild ("Text_3");
 		
 		((GUIText)storyTxt.GetComponent(typeof(GUIText))).enabled = false;
 		((AudioSource)storyTxt.GetComponent(typeof(AudioSource))).enabled = false;
