@@ -95,11 +95,11 @@ public class Enemy : MonoBehaviour {
 	public IEnumerator PausedShooting () {
 		// The integer overload returns 0 to 99, so InitialRange acts as a percentage chance of
 		// hiding the target points.
-		float num = Random.Range(0,100);
+		float roll = Random.Range(0,100);
 		Transform RayPoint = transform.FindChild("Target").FindChild("RayPoint");
 		Transform target = transform.FindChild("Target");
 
-		if(num <= InitialRange){
+		if(roll <= InitialRange){
 			RayPoint.gameObject.SetActive(false);
 			target.gameObject.SetActive(false);
 			yield return new WaitForSeconds(PauseTime);
@@ -193,8 +193,7 @@ public class Enemy : MonoBehaviour {
 	}
 
 	public IEnumerator FireBullet () {
-		Transform RayPoint = null;
-		RayPoint = gameObject.transform.FindChild("RayPoint");
+		Transform RayPoint = gameObject.transform.FindChild("RayPoint");
 
 		// The bullet spawns one unit from RayPoint toward the player.
 		GameObject firedBullet = Instantiate(bullet, RayPoint.position + (playerPosition.position - RayPoint.position).normalized, RayPoint.rotation) as GameObject;
@@ -306,9 +305,8 @@ public class Enemy : MonoBehaviour {
 		(gameObject.GetComponent(typeof(Enemy)) as Enemy).enabled = false;
 		(gameObject.GetComponent(typeof(TankDestroyed)) as TankDestroyed).ChangeMaterial();
 		
-		LookTowards turrent = null;
-		turrent = gameObject.GetComponentInChildren(typeof(LookTowards)) as LookTowards;
-		turrent.StopLooking();
+		LookTowards turret = gameObject.GetComponentInChildren(typeof(LookTowards)) as LookTowards;
+		turret.StopLooking();
 	}
 
 	public void AddScore (int score) {

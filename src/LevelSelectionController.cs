@@ -31,16 +31,16 @@ public class LevelSelectionController : MonoBehaviour{
 	}
 	
 	public virtual void action_perform_on_btns (){
-		GameObject _object;
+		GameObject loadingObject;
 		if(btn_type == "back")
 		{
 			// Stops the story from showing again after the player goes back from level selection.
 			GameStarter.showStory = false;
-			_object = GameObject.Find("LoadingObject");
+			loadingObject = GameObject.Find("LoadingObject");
 			// The scene name has to be set before LoadNextLevel runs; both need an object named
 			// LoadingObject.
-			_object.gameObject.SendMessage("SetLevelName","Story");
-			_object.gameObject.SendMessage("LoadNextLevel");
+			loadingObject.gameObject.SendMessage("SetLevelName","Story");
+			loadingObject.gameObject.SendMessage("LoadNextLevel");
 		}
 		
 		if(btn_type == "play")
@@ -48,9 +48,9 @@ public class LevelSelectionController : MonoBehaviour{
 			GameObject.Find("AdsController").SendMessage("HideAdmobBanner",SendMessageOptions.DontRequireReceiver);
 			// CurrentLevel 2 gives the scene name Map_2.
 			var levelString = "Map_" + PlayerPrefs.GetInt("CurrentLevel");
-			_object = GameObject.Find("LoadingObject");
-			_object.gameObject.SendMessage("SetLevelName",levelString);
-			_object.gameObject.SendMessage("LoadNextLevel");
+			loadingObject = GameObject.Find("LoadingObject");
+			loadingObject.gameObject.SendMessage("SetLevelName",levelString);
+			loadingObject.gameObject.SendMessage("LoadNextLevel");
 		}
 	}
 

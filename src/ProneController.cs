@@ -70,12 +70,11 @@ public class ProneController : MonoBehaviour
 	{
 		if (btn_type == "Prone")
 		{
-			GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-			FPScontroller fPScontroller = null;
-			fPScontroller = gameObject.gameObject.GetComponent<FPScontroller>();
+			GameObject player = GameObject.FindGameObjectWithTag("Player");
+			FPScontroller fpsController = player.GetComponent<FPScontroller>();
 			// This toggles rather than sets, so the player state and the button flag stay in step
 			// only when every change comes through this button.
-			fPScontroller.inputProne = !fPScontroller.inputProne;
+			fpsController.inputProne = !fpsController.inputProne;
 		}
 	}
 

@@ -166,7 +166,7 @@ public class WaveEndController : MonoBehaviour
 
 	public virtual void Next()
 	{
-		if ((bool)UnityEngine.Object.FindObjectOfType(typeof(WaveManager)))
+		if (FindObjectOfType(typeof(WaveManager)))
 		{
 			// With TotalWaves as the last index, this condition still holds on the final wave.
 			if (WaveNum <= TotalWaves)
@@ -186,10 +186,9 @@ public class WaveEndController : MonoBehaviour
 
 	public virtual void UnlockNextMap()
 	{
-		int num = default(int);
-		num = PlayerPrefs.GetInt("CurrentLevel") + 1;
+		int nextMap = PlayerPrefs.GetInt("CurrentLevel") + 1;
 		// This unlocks the map after the one saved in CurrentLevel, for example CurrentLevel 3
 		// sets "Map_4_Available".
-		PlayerPrefs.SetInt("Map_" + num + "_Available", 1);
+		PlayerPrefs.SetInt("Map_" + nextMap + "_Available", 1);
 	}
 }
