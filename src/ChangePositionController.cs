@@ -72,10 +72,9 @@ public partial class ChangePositionController : MonoBehaviour
     }
 
     public IEnumerator action_perform_on_btns() {
-        bool a= true;
         // Both flags stay cleared until the wait ends, so presses on this button during a move
         // start nothing.
-        if (btn_type == "Right" && isRightAvailable == a){
+        if (btn_type == "Right" && isRightAvailable){
             Debug.Log("Right");
             BarrelStates(false);
             isRightAvailable = false;
@@ -94,7 +93,7 @@ public partial class ChangePositionController : MonoBehaviour
 
 
         }
-        if (btn_type == "Left" && isLeftAvailable == a){
+        if (btn_type == "Left" && isLeftAvailable){
             Debug.Log("Left");
             BarrelStates(false);
             isRightAvailable = false;
@@ -119,17 +118,15 @@ public partial class ChangePositionController : MonoBehaviour
     }
 
     public void ButtonStatus() {
-        bool a = true;
-
         if(this.gameObject.name == "Right"){
-            if(isRightAvailable != a){
+            if(!isRightAvailable){
                 this.gameObject.SetActive(false);
             }else{
                 this.gameObject.SetActive(true);
             }
         }
         if(this.gameObject.name == "Left"){
-            if(isLeftAvailable != a){
+            if(!isLeftAvailable){
                 this.gameObject.SetActive(false);
             }else{
                 this.gameObject.SetActive(true);

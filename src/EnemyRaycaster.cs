@@ -37,8 +37,7 @@ public class EnemyRaycaster : MonoBehaviour {
 	}
 
 	public void MoveRay () {
-		Vector3 direction;
-		direction = target.transform.position - transform.position;
+		Vector3 direction = target.transform.position - transform.position;
 		
 		// The ray is limited to 1000 units and to layerMask. A blocked line of sight leaves the
 		// previous firing state unchanged.

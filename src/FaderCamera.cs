@@ -72,8 +72,7 @@ public class FaderCamera : MonoBehaviour{
 	{
 		// Needs a ChangeCameraPositions on the same object; the cast result is used without a null
 		// check.
-		ChangeCameraPositions cameraChange = null;
-		cameraChange = (ChangeCameraPositions)GetComponent(typeof(ChangeCameraPositions));
+		ChangeCameraPositions cameraChange = (ChangeCameraPositions)GetComponent(typeof(ChangeCameraPositions));
 		cameraChange.ChangePosition();
 		yield return new WaitForSeconds(1.0f);
 	}

@@ -35,6 +35,6 @@ public class Medicine : MonoBehaviour
 
 	public virtual void DestroyObj()
 	{
-		UnityEngine.Object.Destroy(gameObject);
+		Destroy(gameObject);
 	}
 }

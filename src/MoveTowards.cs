@@ -53,10 +53,9 @@ public class MoveTowards : MonoBehaviour
 		step = speed * Time.deltaTime;
 		if (towardsTarget)
 		{
-			Vector3 val = target - transform.position;
 			// Exact equality works because MoveTowards lands exactly on the target once the
 			// remaining distance is under one step.
-			if (val == new Vector3(0f, 0f, 0f))
+			if (target - transform.position == Vector3.zero)
 			{
 				towardsTarget = false;
 				towardsInitial = true;
@@ -78,8 +77,7 @@ public class MoveTowards : MonoBehaviour
 		if (willMoveBack && towardsInitial)
 		{
 			// The return point is 50 units along +z from the target.
-			Vector3 val = target + new Vector3(0f, 0f, 50f) - transform.position;
-			if (val == new Vector3(0f, 0f, 0f))
+			if (target + new Vector3(0f, 0f, 50f) - transform.position == Vector3.zero)
 			{
 				Die();
 			}
@@ -91,7 +89,7 @@ public class MoveTowards : MonoBehaviour
 
 	public virtual void Die()
 	{
-		UnityEngine.Object.Destroy(gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual IEnumerator MoveBackToInitial()

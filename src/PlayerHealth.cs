@@ -111,9 +111,9 @@ public class PlayerHealth : MonoBehaviour
 
 	public virtual void PlayerDie()
 	{
-		if ((bool)UnityEngine.Object.FindObjectOfType(typeof(WaveManager)))
+		if (FindObjectOfType(typeof(WaveManager)))
 		{
-			StartCoroutine(((WaveManager)UnityEngine.Object.FindObjectOfType(typeof(WaveManager))).ActionToPerformAfterWaveOver(false));
+			StartCoroutine(((WaveManager)FindObjectOfType(typeof(WaveManager))).ActionToPerformAfterWaveOver(false));
 		}
 	}
 }

@@ -10,13 +10,9 @@ public class TruckInitializeEnemies : MonoBehaviour
 	{
 		// Every enemy in the array is activated when the truck's component starts; MoveTowards
 		// enables this component when the truck turns back.
-		int num = 0;
-		GameObject[] array = enemies;
-		int length = array.Length;
-		while (num < length)
+		foreach (GameObject enemy in enemies)
 		{
-			array[num].SetActive(true);
-			num++;
+			enemy.SetActive(true);
 		}
 	}
 

@@ -198,8 +198,6 @@ public class WaveManager : MonoBehaviour
 	}
 	
 	void UnlockNextMap(){
-		int currLevel;
-		currLevel = PlayerPrefs.GetInt("CurrentLevel") +1;
 		Debug.Log("currLevel: " +PlayerPrefs.GetInt("CurrentLevel")+" currAvail: "+PlayerPrefs.GetInt("LevelsAvailable"));
 		
 		// LevelsAvailable rises by one only when the current level equals it or is one above it,
