@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 15 to 21: the player's weapons, stance and moves, and what a shot does to an enemy.</summary>
+/// <summary>The player's weapons, stance and moves, and what a shot does to an enemy.</summary>
 public class CombatTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 22 to 25: the enemies' sight, fire, bullets, animation and moves.</summary>
+/// <summary>The enemies' sight, fire, bullets, animation and moves.</summary>
 public class EnemyTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 11 to 14: a wave's start and end, and the wave-end screen and its buttons.</summary>
+/// <summary>A wave's start and end, and the wave-end screen and its buttons.</summary>
 public class MissionTests
 {
 	[Fact]

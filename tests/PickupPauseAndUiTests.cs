@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 26 to 34: pickups, the barrel, the wave intro, pause, sound, messages, effects and ads.</summary>
+/// <summary>Pickups, the barrel, the wave intro, pause, sound, messages, effects and ads.</summary>
 public class PickupPauseAndUiTests
 {
 	[Fact]

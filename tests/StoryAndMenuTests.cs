@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 10: the story, the menu and level select.</summary>
+/// <summary>The story, the menu and level select.</summary>
 public class StoryAndMenuTests
 {
 	[Fact]
